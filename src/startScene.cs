@@ -37,9 +37,17 @@ public class startScene
 		camera.transform.position = new Vector3(0, 0, -10);
 		camera.AddComponent<Camera>().orthographicSize = 5.3f;
 
+		Material wallsMaterial = new Material { name = "walls" };
+		Material ballMaterial = new Material { name = "ball" };
+		Material backgroundMaterial = new Material { name = "background" };
+		GameObject background = new GameObject("background");
+		background.tag = "background";
+		background.transform.position = new Vector3(0, 0, 5);
+		background.transform.localScale = new Vector3(6.4f, 10.6f, 1);
+		background.AddComponent<Renderer>().material = backgroundMaterial;
 		box("floor", "floor", new Vector3(0, -5, 0), new Vector3(8, 1, 1), 0.6f);
-		box("wallLeft", "wall", new Vector3(-3.5f, 0, 0), new Vector3(1, 12, 1), 0.8f);
-		box("wallRight", "wall", new Vector3(3.5f, 0, 0), new Vector3(1, 12, 1), 0.8f);
+		box("wallLeft", "wall", new Vector3(-3.5f, 0, 0), new Vector3(1, 12, 1), 0.8f).AddComponent<Renderer>().material = wallsMaterial;
+		box("wallRight", "wall", new Vector3(3.5f, 0, 0), new Vector3(1, 12, 1), 0.8f).AddComponent<Renderer>().material = wallsMaterial;
 
 		// Three sets of six zones (0-5, 6-11, 12-17), smaller set by set; in a set, pairs (left, right) at three heights.
 		Transform[] zones = new Transform[18], shadows = new Transform[18];
@@ -75,6 +83,7 @@ public class startScene
 		ball.transform.position = new Vector3(0, 1, 0);
 		ball.AddComponent<SphereCollider>().bounciness = 0.6f;
 		ball.AddComponent<Rigidbody>();
+		ball.AddComponent<Renderer>().material = ballMaterial;
 		ballBonus bonus = ball.AddComponent<ballBonus>();
 		bonus.gameControllerObject = controllerObject;
 		bonus.guiStyle1 = new GUIStyle();
@@ -91,8 +100,8 @@ public class startScene
 		controller.flagsTextures = textures("flags/flag", 32);
 		controller.guiButtons = textures("gui/guiButton", 7);
 		controller.championBackground = new Texture2D("championBackground");
-		controller.ballMaterial = new Material { name = "ball" };
-		controller.backgroundMaterial = new Material { name = "background" };
+		controller.ballMaterial = ballMaterial;
+		controller.backgroundMaterial = backgroundMaterial;
 		controller.guiStyle1 = new GUIStyle();
 		controller.guiSkin = new GUISkin();
 		controller.balls = new Transform[] { ball.transform };
@@ -108,7 +117,7 @@ public class startScene
 		bonusZones zonesScript = controllerObject.AddComponent<bonusZones>();
 		zonesScript.bonusZonesTransforms = zones;
 		zonesScript.bonusShadowTransforms = shadows;
-		zonesScript.wallsMaterial = new Material { name = "walls" };
+		zonesScript.wallsMaterial = wallsMaterial;
 		zonesScript.guiStyle1 = new GUIStyle();
 		controllerObject.AddComponent<bounceBall>().gameControllerObject = controllerObject;
 

@@ -109,11 +109,14 @@ namespace UnityEngine
 				Vector3 s = g.transform.localScale * cam.pixelsPerUnit;
 				SphereCollider sphere = g.GetComponent<SphereCollider>();
 				if (sphere != null) s = new Vector3(2 * sphere.radius * s.x, 2 * sphere.radius * s.x, 0);
-				Log("object " + g.name + " [" + g.tag + "] at " + Math.Round(p.x) + "," + Math.Round(Screen.height - p.y) + " size " + Math.Round(s.x) + "x" + Math.Round(s.y));
+				Renderer look = g.GetComponent<Renderer>();
+				string material = look == null ? "" : " " + look.material.name + " " + (look.material.mainTexture ? look.material.mainTexture.name : look.material.color.ToString());
+				Log("object " + g.name + " [" + g.tag + "] at " + Math.Round(p.x) + "," + Math.Round(Screen.height - p.y) + " size " + Math.Round(s.x) + "x" + Math.Round(s.y) + material);
 			}
 		}
 
-		// Runs the scene on the typed commands: click X Y, type TEXT, key escape, wait SECONDS, show, quit.
+		// Runs the scene on the typed commands: click X Y (pressed one frame, released the next, then one frame more
+		// so that the GUI sees the next click as new), type TEXT, key escape, wait SECONDS, show, quit.
 		public static void Run(TextReader commands)
 		{
 			foreach (GameObject g in GameObject.all.ToArray()) if (g.active) Awake(g);
@@ -131,7 +134,8 @@ namespace UnityEngine
 						Input.guiMouse = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 						Input.press(true);
 						frame();
-						if (!ended) { Input.press(false); frame(); }
+						Input.press(false);
+						for (int i = 0; i < 2 && !ended; i++) frame();
 						break;
 					case "type":
 						GUI.typedText = rest;

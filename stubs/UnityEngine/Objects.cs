@@ -125,6 +125,12 @@ namespace UnityEngine
 		}
 	}
 
+	// Draws its object with a material; `show` prints the material's texture and colour.
+	public class Renderer : Component
+	{
+		public Material material;
+	}
+
 	public class Collider : Component
 	{
 		public float bounciness;
