@@ -15,6 +15,16 @@ public class Game
 
 	public string Run(string script)
 	{
+		using Process game = Start();
+		game.StandardInput.Write(script.Replace(";", "\n") + "\n");
+		game.StandardInput.Close();
+		string output = game.StandardOutput.ReadToEnd();
+		game.WaitForExit();
+		return output;
+	}
+
+	public Process Start()
+	{
 		ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "JuggleCup.dll"))
 		{ RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
 		foreach (string name in new[] { "http_proxy", "HTTP_PROXY", "all_proxy", "ALL_PROXY", "no_proxy", "NO_PROXY", "LC_ALL", "LC_MESSAGES" }) start.Environment.Remove(name);
@@ -23,12 +33,7 @@ public class Game
 		start.Environment["JUGGLECUP_SEED"] = "1";
 		if (proxy != null) start.Environment["http_proxy"] = proxy;
 		foreach (KeyValuePair<string, string> s in settings) start.Environment[s.Key] = s.Value;
-		using Process game = Process.Start(start);
-		game.StandardInput.Write(script.Replace(";", "\n") + "\n");
-		game.StandardInput.Close();
-		string output = game.StandardOutput.ReadToEnd();
-		game.WaitForExit();
-		return output;
+		return Process.Start(start);
 	}
 }
 

@@ -12,16 +12,16 @@ using Microsoft.Extensions.Logging;
 
 public class juggleCupServer
 {
-	class entry { public string day; public string name; public int score; public int flag; }
+	class scoreEntry { public string day; public string name; public int score; public int flag; }
 
-	static List<entry> entries = new List<entry>();
+	static List<scoreEntry> entries = new List<scoreEntry>();
 
 	static string today() { return DateTime.Now.ToString("yyyyMMdd"); }
 
 	// day,names,scores,flags,minScore: today's best ten, flags always ten entries ("x" for an empty row).
 	static string ranking()
 	{
-		List<entry> best;
+		List<scoreEntry> best;
 		lock (entries) best = entries.Where(e => e.day == today()).OrderByDescending(e => e.score).Take(10).ToList();
 		IEnumerable<string> flags = best.Select(e => e.flag.ToString()).Concat(Enumerable.Repeat("x", 10 - best.Count));
 		return today() + "," + string.Join(";", best.Select(e => e.name)) + "," + string.Join(";", best.Select(e => e.score))
@@ -44,7 +44,7 @@ public class juggleCupServer
 		app.MapPost("/jugglecup/submitScore.php", (HttpRequest request) =>
 		{
 			IFormCollection form = request.ReadFormAsync().Result;
-			entry e = new entry { day = today(), name = form["name"].ToString().Replace(",", " ").Replace(";", " "), score = int.Parse(form["score"]), flag = int.Parse(form["flag"]) };
+			scoreEntry e = new scoreEntry { day = today(), name = form["name"].ToString().Replace(",", " ").Replace(";", " "), score = int.Parse(form["score"]), flag = int.Parse(form["flag"]) };
 			lock (entries) entries.Add(e);
 			return "ok";
 		});
