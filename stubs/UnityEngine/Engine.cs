@@ -38,9 +38,12 @@ namespace UnityEngine
 			return true;
 		}
 
-		internal static void Notify(GameObject g, string name, object arg)
+		// Calls the named method on every script of the object; true when one of them has it.
+		internal static bool Notify(GameObject g, string name, params object[] args)
 		{
-			foreach (Component c in g.components.ToArray()) if (c is MonoBehaviour) Call((MonoBehaviour)c, name, arg);
+			bool received = false;
+			foreach (Component c in g.components.ToArray()) if (c is MonoBehaviour && Call((MonoBehaviour)c, name, args)) received = true;
+			return received;
 		}
 
 		internal static void Awake(GameObject g)

@@ -75,11 +75,7 @@ namespace UnityEngine
 
 		void Send(string methodName, object[] args)
 		{
-			bool received = false;
-			if (isActive)
-				foreach (Component c in components.ToArray())
-					if (c is MonoBehaviour && Engine.Call((MonoBehaviour)c, methodName, args)) received = true;
-			if (!received) Engine.Log("error: SendMessage " + methodName + " has no receiver!");
+			if (!isActive || !Engine.Notify(this, methodName, args)) Engine.Log("error: SendMessage " + methodName + " has no receiver!");
 		}
 	}
 
@@ -201,7 +197,6 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		public Texture2D() { }
 		public Texture2D(string name) { this.name = name; }
 	}
 
@@ -213,7 +208,6 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
-		public AudioClip() { }
 		public AudioClip(string name) { this.name = name; }
 	}
 

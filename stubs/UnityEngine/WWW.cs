@@ -57,7 +57,6 @@ namespace UnityEngine
 			catch (AggregateException e) { failure = e.InnerException.Message; }
 		}
 
-		public bool isDone { get { return ready() && request.IsCompleted; } }
 		public string error { get { finish(); return failure; } }
 		public string text { get { finish(); return Encoding.UTF8.GetString(bytes); } }
 		public Texture2D texture { get { finish(); return new Texture2D(url); } }
