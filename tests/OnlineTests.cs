@@ -87,13 +87,13 @@ public class OnlineTests
 	{
 		using Server server = new Server();
 		Game game = online(server);
-		string first = game.Run("wait 1;click 100 420;show;click 290 120");
-		Assert.Contains("texture http://banners.example/jugglecup/banners/banner1.png at 10,140 300x250", first);
-		Assert.Contains("texture MAS_closeButton2 at 270,100 40x40", first);
-		Assert.EndsWith("Application.Quit\napp exits\n", first);
-		string second = game.Run("wait 1;click 100 420;show;click 160 200");
-		Assert.Contains("texture http://banners.example/jugglecup/banners/banner2.png at 20,60 280x400", second);
-		Assert.Contains("texture MAS_closeButton3 at 100,460 120x40", second);
-		Assert.EndsWith("OpenURL: http://www.mobile-games.example/jugglecup/game2/\nApplication.Quit\n", second);
+		string first = game.Run("wait 1;click 100 420;show;click 160 200");
+		Assert.Contains("texture http://banners.example/jugglecup/banners/banner2.png at 20,60 280x400", first);
+		Assert.Contains("texture MAS_closeButton3 at 100,460 120x40", first);
+		Assert.EndsWith("OpenURL: http://www.mobile-games.example/jugglecup/game2/\nApplication.Quit\n", first);
+		string second = game.Run("wait 1;click 100 420;show;click 290 120");
+		Assert.Contains("texture http://banners.example/jugglecup/banners/banner1.png at 10,140 300x250", second);
+		Assert.Contains("texture MAS_closeButton2 at 270,100 40x40", second);
+		Assert.EndsWith("Application.Quit\napp exits\n", second);
 	}
 }

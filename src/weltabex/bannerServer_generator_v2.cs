@@ -127,7 +127,7 @@ public class myBannerServer : MonoBehaviour{
 		yield return bannerWWW;
 		if(string.IsNullOrEmpty(bannerWWW.error)) bannerToDisplayTexture = bannerWWW.texture;
 		else bannerToDisplayTexture = null;
-		bannerToDisplayIndex = nextBannerToDisplay;
+		bannerToDisplayIndex = bannerDisplayOrder[nextBannerToDisplay];
 		nextBannerToDisplay++;
 		if(nextBannerToDisplay >= bannerDisplayOrder.Length) nextBannerToDisplay = 0;
 		if(saveHistoryOnPlayerPrefs) PlayerPrefs.SetInt("MBS_nextBannerToDisplay", nextBannerToDisplay);
