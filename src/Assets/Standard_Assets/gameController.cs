@@ -736,8 +736,8 @@ public class gameController : MonoBehaviour
         guiStyle1.fontSize = 28;
         guiStyle1.alignment = TextAnchor.UpperLeft;
 
-        bool fecha = false;
-        if(mousepos.y > 130 && mousepos.y < 130 + 295) fecha = true;
+        bool botonesActivos = false;
+        if(mousepos.y > 130 && mousepos.y < 130 + 295) botonesActivos = true;
 
         flagSelectionScrollPosition = GUI.BeginScrollView(new Rect(10,130,270,295), flagSelectionScrollPosition, new Rect(0,0,250,1600), guiStyle1, guiStyle1);
 
@@ -748,7 +748,7 @@ public class gameController : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(0, 5 + 50*i,270,40), guiButtons[6], ScaleMode.StretchToFill, true, 0);
             }
-            else if(myButton(new Rect(0, 5 + 50*i,270,40), guiButtons[5], fecha))
+            else if(myButton(new Rect(0, 5 + 50*i,270,40), guiButtons[5], botonesActivos))
             {
                 if(!muteSound) mixAudioSource.PlayOneShot(mixAudioClips[1]);
                 selectedCountry = i;
@@ -814,8 +814,8 @@ public class gameController : MonoBehaviour
         guiStyle1.fontSize = 20;
         guiStyle1.alignment = TextAnchor.UpperRight;
 
-        bool fecha = false;
-        if(mousepos.y > 42 && mousepos.y < 390) fecha = true;
+        bool botonesActivos = false;
+        if(mousepos.y > 42 && mousepos.y < 390) botonesActivos = true;
 
         ballSelectionScrollPosition = GUI.BeginScrollView(new Rect(10,42,270,385), ballSelectionScrollPosition, new Rect(0,0,250,3160), guiStyle1, guiStyle1);
 
@@ -829,7 +829,7 @@ public class gameController : MonoBehaviour
             }
             else
             {
-                if(myButton(new Rect(0, 5 + 150*i,270,145), guiButtons[5], fecha))
+                if(myButton(new Rect(0, 5 + 150*i,270,145), guiButtons[5], botonesActivos))
                 {
                     if(!muteSound) mixAudioSource.PlayOneShot(mixAudioClips[1]);
                     selectedBallInMenu = i;
@@ -880,8 +880,8 @@ public class gameController : MonoBehaviour
         guiStyle1.fontSize = 20;
         guiStyle1.alignment = TextAnchor.UpperRight;
 
-        bool fecha = false;
-        if(mousepos.y > 42 && mousepos.y < 390) fecha = true;
+        bool botonesActivos = false;
+        if(mousepos.y > 42 && mousepos.y < 390) botonesActivos = true;
 
         backgroundSelectionScrollPosition = GUI.BeginScrollView(new Rect(10,42,270,385), backgroundSelectionScrollPosition, new Rect(0,0,250,3980), guiStyle1, guiStyle1);
 
@@ -895,7 +895,7 @@ public class gameController : MonoBehaviour
             }
             else
             {
-                if(myButton(new Rect(0, 5 + 265*i,270,260), guiButtons[5], fecha))
+                if(myButton(new Rect(0, 5 + 265*i,270,260), guiButtons[5], botonesActivos))
                 {
                     if(!muteSound) mixAudioSource.PlayOneShot(mixAudioClips[1]);
                     selectedBackgroundInMenu = i;
@@ -1179,7 +1179,7 @@ public class gameController : MonoBehaviour
     public virtual void animatedPointsLoading (int xPos, int yPos)
     {
         string thePoints = null;
-        loadingPointsAni += (3)*Time.smoothDeltaTime;
+        loadingPointsAni += 3*Time.smoothDeltaTime;
         if(loadingPointsAni > 3) loadingPointsAni = 0;
 
         if(loadingPointsAni < 1) thePoints = ".";
@@ -1505,7 +1505,7 @@ public class gameController : MonoBehaviour
     public virtual System.Collections.IEnumerator checkInternetConnection ()
     {
         isOnline = false;
-        checkingInternetConnection = Time.time + (0.1f);
+        checkingInternetConnection = Time.time + 0.1f;
         WWW w = new WWW(testConnectionURL);
         yield return w;
         if( w.error != null )
