@@ -63,35 +63,35 @@ public class ballBonus : MonoBehaviour {
 		if(collision.other.tag == "wall")
 		{
 			
-			bool boton = false;
+			bool bonusZoneHit = false;
 				
-			for(var la = 0; la < bonusZones.activeBonusZones.length; la++)
+			for(var i = 0; i < bonusZones.activeBonusZones.length; i++)
 			{
 				if(Vector3.Distance(
-					new Vector3(bonusZones.bonusZonesPosition[(int)bonusZones.activeBonusZones[la]].x, bonusZones.bonusZonesPosition[(int)bonusZones.activeBonusZones[la]].y ,0),
-					new Vector3(collision.contacts[0].point.x, collision.contacts[0].point.y, 0)) <= bonusZones.bonusZonesSize[(int)bonusZones.activeBonusZones[la]])
+					new Vector3(bonusZones.bonusZonesPosition[(int)bonusZones.activeBonusZones[i]].x, bonusZones.bonusZonesPosition[(int)bonusZones.activeBonusZones[i]].y ,0),
+					new Vector3(collision.contacts[0].point.x, collision.contacts[0].point.y, 0)) <= bonusZones.bonusZonesSize[(int)bonusZones.activeBonusZones[i]])
 				{
 					
 					
-					showBonusPosition = bonusZones.bonusZonesPosition[(int)bonusZones.activeBonusZones[la]];
+					showBonusPosition = bonusZones.bonusZonesPosition[(int)bonusZones.activeBonusZones[i]];
 					showBonusTime = 2;
 					showBonusScore = (int)bonusZones.bonusMultiplier;
 					if(bonusZones.bonusStatus < 14) Instantiate(particles[0], transform.position, transform.localRotation);
 					if(bonusZones.bonusStatus >= 14 && bonusZones.bonusStatus < 28) Instantiate(particles[1], transform.position, transform.localRotation);
 					if(bonusZones.bonusStatus >= 28) Instantiate(particles[2], transform.position, transform.localRotation);
 					
-				gameControllerObject.SendMessage("hitBonusZone", bonusZones.activeBonusZones[la]);
+				gameControllerObject.SendMessage("hitBonusZone", bonusZones.activeBonusZones[i]);
 				gameControllerObject.SendMessage("playHitBonusZoneSound");
 				gameController.score = (int)(gameController.score + bonusZones.bonusMultiplier);
 					
-				boton = true;
+				bonusZoneHit = true;
 				break;					
 				}
 				
 				
 			}
 			
-			if(boton == false) gameControllerObject.SendMessage("playHitWallSound");
+			if(bonusZoneHit == false) gameControllerObject.SendMessage("playHitWallSound");
 		}
 		
 		

@@ -42,7 +42,7 @@ public class bonusZones : MonoBehaviour
 	public void Update () {
 		if (bonusTimeLeft > 0) {
 			if (gameController.gameStatus == 1 ) bonusTimeLeft-= Time.deltaTime;
-			if (bonusTimeLeft<0) {//bonus время истекло.
+			if (bonusTimeLeft<0) {//bonus time is over.
 				SendMessage ("stopVivaLoopSound");
 				bonusStatus = -1;
 				for (int i = activeBonusZones.length-1; i >= 0; i--) hideBonusZone ((int)activeBonusZones[i]);
@@ -61,9 +61,8 @@ public class bonusZones : MonoBehaviour
 				}
 				for (int i = 0; i < activeBonusZones.length; i++) {
 					int zoneIndex = (int)activeBonusZones[i];
-					float n = bonusTimeLeft/bonusTime;
 					Vector3 zoneScale = bonusZonesTransforms[zoneIndex].localScale;
-					zoneScale.x = n;
+					zoneScale.x = bonusTimeLeft/bonusTime;
 					bonusZonesTransforms[zoneIndex].localScale = zoneScale;
 					Vector3 shadowPosition = bonusShadowTransforms[zoneIndex].position;
 					if (bonusShadowTransforms[zoneIndex].position.x>0) {
@@ -128,14 +127,14 @@ public class bonusZones : MonoBehaviour
 			bonusStringsTimeLeft = 5;
 		}
 		
-		int[] n = new int[] {12,6,1};
-		if (bonusStatus < bonusZonesPatterns.length) n = (int[])bonusZonesPatterns[bonusStatus];
+		int[] pattern = new int[] {12,6,1};
+		if (bonusStatus < bonusZonesPatterns.length) pattern = (int[])bonusZonesPatterns[bonusStatus];
 		else bonusTime -=.1f;
 		
-		for (int i = 0; i < n[2]; i++) {
+		for (int i = 0; i < pattern[2]; i++) {
 			int j = -1;
 			while (j == -1) {
-				j = Random.Range (n[0], n[0]+n[1]);
+				j = Random.Range (pattern[0], pattern[0]+pattern[1]);
 				if (bonusZoneIsActive(j)) j = -1;
 			}
 			showBonusZone(j);
@@ -147,8 +146,6 @@ public class bonusZones : MonoBehaviour
 		bonusZonesTransforms[index].active = true;
 		Vector3 zoneScale = bonusZonesTransforms[index].localScale;
 		zoneScale.x = 1;
-		bonusZonesTransforms[index].localScale = zoneScale;
-		zoneScale = bonusZonesTransforms[index].localScale;
 		zoneScale.y = 0;
 		bonusZonesTransforms[index].localScale = zoneScale;
 		
@@ -172,9 +169,9 @@ public class bonusZones : MonoBehaviour
 		}
 	}
 	public bool bonusZoneIsActive(int index) {
-		bool j = false;
-		for (int i =0; i< activeBonusZones.length; i++) if ((int)activeBonusZones[i] == index) j = true;
-		return j;
+		bool isActive = false;
+		for (int i =0; i< activeBonusZones.length; i++) if ((int)activeBonusZones[i] == index) isActive = true;
+		return isActive;
 	}
 	public void restartBonus (){
 		ballBounces = 0;
