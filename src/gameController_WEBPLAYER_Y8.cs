@@ -1428,10 +1428,10 @@ public void bestScoresOnLine () {
 		guiStyle1.normal.textColor = Color.white;
 		GUI.Label(new Rect(21,11,214,300), rankingOnlineString[1], guiStyle1);
 		
-		var flagejos = rankingOnlineString[2].Split(";"[0]);
+		var flagsArray = rankingOnlineString[2].Split(";"[0]);
 		for(var x = 0; x<10; x++) {
-				if(flagejos[x] != "x")
-					GUI.DrawTexture(new Rect(239, 11+25*x, 27, 18), flagsTextures[int.Parse(flagejos[x])], ScaleMode.StretchToFill);
+				if(flagsArray[x] != "x")
+					GUI.DrawTexture(new Rect(239, 11+25*x, 27, 18), flagsTextures[int.Parse(flagsArray[x])], ScaleMode.StretchToFill);
 				}		
 	GUI.EndScrollView();	
 	var localskin = GUI.skin;

@@ -342,11 +342,11 @@ public class gameController_WEBPLAYER : MonoBehaviour
 			{
 				if(!isOnline)
 					offlineBannerURL = playStoreURL;
-				Texture2D txt = null;
+				Texture2D bannerTexture = null;
 				if(displayedBanner == 0)
-					txt = androidBanner;
-				else txt = offlineBanner;
-				if(myButton(new Rect(0, 0, 320, 80), txt, true))
+					bannerTexture = androidBanner;
+				else bannerTexture = offlineBanner;
+				if(myButton(new Rect(0, 0, 320, 80), bannerTexture, true))
 				{
 					if(Application.isWebPlayer)
 					{
@@ -692,11 +692,11 @@ public class gameController_WEBPLAYER : MonoBehaviour
 					guiStyle1.normal.textColor = Color.white;
 				GUI.Label(new Rect(11,188,300,100), textStrings[deviceLanguage,12], guiStyle1);
 
-				GUISkin g = GUI.skin;
+				GUISkin backupSkin = GUI.skin;
 				GUI.skin = guiSkin;
 				GUI.skin.textField.fontSize = 18;
 				submitScoreName = GUI.TextField(new Rect(38, 215, 193, 32), submitScoreName, 15);
-				GUI.skin = g;
+				GUI.skin = backupSkin;
 				
 				// flags textures
 				GUI.DrawTexture(new Rect(237, 216, 45, 30), flagsTextures[selectedCountry]);
@@ -718,7 +718,7 @@ public class gameController_WEBPLAYER : MonoBehaviour
 						PlayerPrefs.SetString("submitScoreName", submitScoreName);
 						PlayerPrefs.Save();				
 						submitScoreStatus = 0;
-						submitScoreScore = submitScoreScore = "" + score;
+						submitScoreScore = "" + score;
 					
 						StartCoroutine(submitScore());
 						
@@ -1102,7 +1102,7 @@ public class gameController_WEBPLAYER : MonoBehaviour
 		"África do Sul 2010\n\nJabulani", "Brasil 2014\n\nBrazuca"};
 		
 		// bonus strings
-		string[] bonusStringsBra = {"BONUS\nBRONCE\nCLASIFICACION", "BONUS\nBRONCE\nFINAL", "BONUS\nPLATA\nCLASIFICACION", "BONUS\nPLATA\nFINAL",
+		string[] bonusStringsEsp = {"BONUS\nBRONCE\nCLASIFICACION", "BONUS\nBRONCE\nFINAL", "BONUS\nPLATA\nCLASIFICACION", "BONUS\nPLATA\nFINAL",
 			"BONUS\nORO\nCLASIFICACION", "BONUS\nORO\nFINAL", "SUPER\nBONUS\nORO\nCAMPEON!"};
 		string[] bonusStringsEng = {"BONUS\nBRONZE\nQUALIFICATION", "BONUS\nBRONZE\nFINAL", "BONUS\nSILVER\nQUALIFICATION", "BONUS\nSILVER\nFINAL",
 			"BONUS\nGOLD\nQUALIFICATION", "BONUS\nGOLD\nFINAL", "SUPER\nBONUS\nGOLD\nCHAMPION!"};
@@ -1119,7 +1119,7 @@ public class gameController_WEBPLAYER : MonoBehaviour
 		{
 			ballsStrings = balls_Spanish;
 			paisesStrings = paises_Spanish;
-			bonusStrings = bonusStringsBra;
+			bonusStrings = bonusStringsEsp;
 		}
 		else if(deviceLanguage == 2)
 		{
@@ -1297,13 +1297,13 @@ public class gameController_WEBPLAYER : MonoBehaviour
 		else	str = "...";
 		
 		guiStyle1.fontSize = 50;		
-		TextAnchor aliniam = guiStyle1.alignment;
+		TextAnchor backupAlignment = guiStyle1.alignment;
 		guiStyle1.alignment = TextAnchor.UpperCenter;		
 		guiStyle1.normal.textColor = Color.black;
 		GUI.Label(new Rect(0+xPos,0+yPos,1,1), str, guiStyle1);	// shadow
 		guiStyle1.normal.textColor = Color.white;
 		GUI.Label(new Rect(1+xPos,1+yPos,1,1), str, guiStyle1);
-		guiStyle1.alignment = aliniam;
+		guiStyle1.alignment = backupAlignment;
 	}
 	
 	public void waitingForInternetConnectionCheck()
@@ -1461,11 +1461,11 @@ public class gameController_WEBPLAYER : MonoBehaviour
 				guiStyle1.normal.textColor = Color.white;
 			GUI.Label(new Rect(21,11,214,300), rankingOnlineString[1], guiStyle1);
 			
-			string[] victorias = rankingOnlineString[2].Split(';');
+			string[] flagsArray = rankingOnlineString[2].Split(';');
 			for(int nt = 0; nt < 10; nt++)
 			{
-				if(victorias[nt] != "x")
-					GUI.DrawTexture(new Rect(239, 11+25*nt, 27, 18), flagsTextures[int.Parse(victorias[nt])]);
+				if(flagsArray[nt] != "x")
+					GUI.DrawTexture(new Rect(239, 11+25*nt, 27, 18), flagsTextures[int.Parse(flagsArray[nt])]);
 			}
 			
 			
@@ -1583,10 +1583,10 @@ public class gameController_WEBPLAYER : MonoBehaviour
 	
 	public void challengeFriendLink()
 	{
-		string challengeSnap = "http://www.games-studio.example/jugglecup/challenge/?n=" +WWW.EscapeURL(submitScoreName)+ "&t=" +selectedCountry+ "&s=" +lastScore;
+		string challengeUrl = "http://www.games-studio.example/jugglecup/challenge/?n=" +WWW.EscapeURL(submitScoreName)+ "&t=" +selectedCountry+ "&s=" +lastScore;
 		if(Application.isWebPlayer)
-			Application.ExternalEval("top.location.href = '" +challengeSnap+ "';");
-		else	Application.OpenURL(challengeSnap);
+			Application.ExternalEval("top.location.href = '" +challengeUrl+ "';");
+		else	Application.OpenURL(challengeUrl);
 	}
 
 	// check internet connection
@@ -1654,7 +1654,7 @@ public class gameController_WEBPLAYER : MonoBehaviour
 				rankingOnlineMinScore = int.Parse(rankingOnlineArray[4]);
 				rankingOnlineString[0] = rankingOnlineArray[1].Replace(";", " ... \n");	// rankingOnlineString[0] = nombre
 				rankingOnlineString[1] = rankingOnlineArray[2].Replace(";", "\n");	// rankingOnlineString[1] = puntos
-				rankingOnlineString[2] = rankingOnlineArray[3];	// rankingOnlineString[2] = victorias
+				rankingOnlineString[2] = rankingOnlineArray[3];	// rankingOnlineString[2] = banderas
 				print(rankingOnlineArray[3]);
 				rankingOnlineLoadTime = Time.time;
 
