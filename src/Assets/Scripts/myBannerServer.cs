@@ -76,16 +76,16 @@ public class myBannerServer : MonoBehaviour{
 			bannerSize = new Vector2[bannersData.Length];
 			for (var cB = 0;cB < bannersData.Length;cB++)
 			{
-				string[] textureString = bannersData[cB].Split(","[0]);
-				bannerSize[cB] = new Vector2(int.Parse(textureString[0]), int.Parse(textureString[1]));
+				string[] pairString = bannersData[cB].Split(","[0]);
+				bannerSize[cB] = new Vector2(int.Parse(pairString[0]), int.Parse(pairString[1]));
 			}
 
 			bannersData = bannersString[3].Split(";"[0]);
 			bannerPosition = new Vector2[bannersData.Length];
 			for (var cB = 0;cB < bannersData.Length;cB++)
 			{
-				string[] textureString = bannersData[cB].Split(","[0]);
-				bannerPosition[cB] = new Vector2(float.Parse(textureString[0]), float.Parse(textureString[1]));
+				string[] pairString = bannersData[cB].Split(","[0]);
+				bannerPosition[cB] = new Vector2(float.Parse(pairString[0]), float.Parse(pairString[1]));
 			}
 
 			bannersData = bannersString[4].Split(";"[0]);
