@@ -8,6 +8,7 @@ namespace UnityEngine
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 	public enum TextClipping { Overflow, Clip }
 	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum EventType { Repaint }
 
 	public class GUIStyleState
 	{
@@ -32,6 +33,8 @@ namespace UnityEngine
 		static Event theEvent = new Event();
 		public static Event current { get { return theEvent; } }
 		public Vector2 mousePosition { get { return GUI.toContent(Input.guiMouse); } }
+		// OnGUI runs once a frame here, and that pass draws: it is the repaint.
+		public EventType type { get { return EventType.Repaint; } }
 	}
 
 	public static class GUIUtility

@@ -28,7 +28,7 @@ public class ballBonus : MonoBehaviour {
 		if(showBonusTime > 0)
 		{
 		
-		showBonusTime -= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) showBonusTime -= Time.deltaTime;
 		
 		Vector3 screenPos = Camera.main.WorldToScreenPoint(showBonusPosition);
 		

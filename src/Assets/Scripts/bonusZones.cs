@@ -29,7 +29,7 @@ public class bonusZones : MonoBehaviour
 	
 	public void OnGUI () {
 		if (bonusStringsTimeLeft<=0) return;
-		bonusStringsTimeLeft-= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint) bonusStringsTimeLeft-= Time.deltaTime;
 		GUIUtility.ScaleAroundPivot (new Vector2 (Screen.width/320f, Screen.height/530f), new Vector2 (0,0));
 		guiStyle1.alignment = TextAnchor.LowerCenter;
 		guiStyle1.fontSize = 30;
@@ -89,8 +89,8 @@ public class bonusZones : MonoBehaviour
 	
 		if (ballBounces >= 3)  {
 			bonusStatus = -1;
-			hitBonusZone(0);
 			bonusTime = 6;
+			hitBonusZone(0);
 			bonusMultiplier = 2;
 		}
 	}
